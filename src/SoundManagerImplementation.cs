@@ -33,11 +33,12 @@ public class SoundManagerImplementation : MonoBehaviour
 	}
 	
 	#region Playing Sound
-	/// <summary>
-	/// Effects requests are ignored; this method has no body.
-	/// </summary>
 	public void PlaySFX(string pString)
 	{
+		if(mSoundFXPlayer != null)
+		{
+			mSoundFXPlayer.PlaySound(pString);
+		}
 	}
 	
 	public void PlayBGMusic(string pString)

@@ -1,0 +1,39 @@
+using UnityEngine;
+
+/// <summary>
+/// Scales its item from _StartScale to _EndScale over a short fixed time when its screen plays it,
+/// then tells the screen.
+/// </summary>
+public class MenuItemAnim : MonoBehaviour
+{
+	public Vector2 _StartScale = new Vector2(1, 1);
+	public Vector2 _EndScale = new Vector2(1, 1);
+	
+	private const float Duration = 0.25f;
+	private GUIItemsManager mManager;
+	private float mTime;
+	
+	public void Play(GUIItemsManager pManager)
+	{
+		mManager = pManager;
+		mTime = 0;
+		transform.localScale = new Vector3(_StartScale.x, _StartScale.y, transform.localScale.z);
+	}
+	
+	void Update()
+	{
+		if(mManager == null)
+			return;
+		
+		mTime += Time.deltaTime;
+		float t = mTime / Duration;
+		transform.localScale = new Vector3(Mathf.Lerp(_StartScale.x, _EndScale.x, t), Mathf.Lerp(_StartScale.y, _EndScale.y, t), transform.localScale.z);
+		
+		if(mTime >= Duration)
+		{
+			GUIItemsManager manager = mManager;
+			mManager = null;
+			manager.OnItemAnimEnded();
+		}
+	}
+}
