@@ -45,9 +45,11 @@ namespace UnityEngine
 			ExternalInterfaceHandler.Instance = new ExternalInterfaceHandler();
 		}
 
-		// A scene is not a file here: its build function creates its objects.
+		// A scene is not a file here: its build function creates its objects. It replaces any scene
+		// registered at that build index.
 		public static void AddScene(int index, string name, Action build)
 		{
+			sScenes.RemoveAll(s => s.index == index);
 			sScenes.Add(new Scene { index = index, name = name, build = build });
 		}
 
@@ -362,7 +364,7 @@ namespace UnityEngine
 		{
 			for(Type t = from.GetType(); t != typeof(Object); t = t.BaseType)
 				foreach(FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if(!f.IsNotSerialized && !typeof(Delegate).IsAssignableFrom(f.FieldType))
+					if((f.Attributes & FieldAttributes.NotSerialized) == 0 && !typeof(Delegate).IsAssignableFrom(f.FieldType))
 						f.SetValue(to, Remap(f.GetValue(from), map));
 		}
 

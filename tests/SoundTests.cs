@@ -40,6 +40,7 @@ public class SoundTests : EngineTest
 		Assert.False(music.audio.isPlaying);
 		SoundManager.Instance.OnResume();
 		Assert.True(music.audio.isPlaying);
+		Assert.True(effects.isPlaying);
 		SoundManager.Instance.OnStop();
 		Assert.False(music.audio.isPlaying);
 		Assert.Equal("SoundManagerImplementation", GameObject.Find("SoundManagerImplementation").name);

@@ -8,26 +8,36 @@ public class GroupScreenTests : EngineTest
 	static readonly Type[] Groups = { typeof(GroupAEvent), typeof(GroupBEvent), typeof(GroupCEvent), typeof(GroupDEvent),
 		typeof(GroupEEvent), typeof(GroupFEvent), typeof(GroupGEvent), typeof(GroupHEvent) };
 
-	static void Fill(GUIItemsManager screen)
+	static GUIItemsManager AddGroup(GameObject obj, int group)
 	{
-		foreach(var field in screen.GetType().GetFields().Where(f => f.FieldType == typeof(GUIText)))
+		GUIItemsManager screen = (GUIItemsManager)obj.GetType().GetMethod("AddComponent", Type.EmptyTypes).MakeGenericMethod(Groups[group]).Invoke(obj, null);
+		foreach(var field in Groups[group].GetFields().Where(f => f.FieldType == typeof(GUIText)))
 			field.SetValue(screen, Add<GUIText>(field.Name));
-		screen.GetType().GetField("_glowObject").SetValue(screen, Many<GUITexture>(4).Select(t => t.transform).ToArray());
-		screen.GetType().GetField("_tex").SetValue(screen, Scenes.Blank("Glow"));
+		Groups[group].GetField("_glowObject").SetValue(screen, Many<GUITexture>(4).Select(t => t.transform).ToArray());
+		Groups[group].GetField("_tex").SetValue(screen, Scenes.Blank("Glow"));
+		return screen;
 	}
 
-	static GroupBEvent Group(int level, Action<TournamentControll> setup = null)
+	static GUIItemsManager Group(int level, int group, Action<TournamentControll> setup = null)
 	{
+		GameObject prefab = Host.Prefab(() =>
+		{
+			GameObject obj = new GameObject("Group");
+			AddGroup(obj, group);
+			Scenes.Button("Back", obj.transform);
+			Scenes.Button("Next", obj.transform);
+			return obj;
+		});
 		Load(level, () =>
 		{
 			Add<TournamentControll>("Tournament");
-			Manager("ScreenManager", Screen<GroupBEvent>("GroupB", Fill, "Back", "Next"), Screen<TableHandler>("NewMainMenuScreen11"),
+			Manager("ScreenManager", prefab, Screen<TableHandler>("NewMainMenuScreen11"),
 				Screen<TableHandler>("LoadingScreen1"), Screen<TableHandler>("MainMenuScreen1"));
 		});
 		if(setup != null)
 			setup(TournamentControll.instances);
 		Settle();
-		return Shown<GroupBEvent>("GroupB");
+		return Shown<GUIItemsManager>("Group");
 	}
 
 	static int[] Opponents()
@@ -35,18 +45,30 @@ public class GroupScreenTests : EngineTest
 		return new[] { PlayerPrefs.GetInt("OppCountry"), PlayerPrefs.GetInt("OppCountry1"), PlayerPrefs.GetInt("OppCountry2") };
 	}
 
+	static T Field<T>(GUIItemsManager screen, string name)
+	{
+		return (T)screen.GetType().GetField(name).GetValue(screen);
+	}
+
 	[Fact]
 	public void SceneOneGlowsThePlayerAndDrawsTheOtherThreeThenNextLoads()
 	{
-		PlayerPrefs.SetInt("SelectedCountry", 5);
-		GroupBEvent screen = Group(1);
-		Assert.NotNull(screen._glowObject[1].guiTexture.texture);
-		Assert.Null(screen._glowObject[0].guiTexture.texture);
-		Assert.Equal(new[] { 4, 6, 7 }, Opponents().OrderBy(t => t));
+		for(int group = 0; group < 8; group++)
+		{
+			ExternalInterfaceHandler.Instance.ExternalBackGroundAds = eEXTERNAL_BackGround_FullAds.Deactivate;
+			PlayerPrefs.SetInt("SelectedCountry", 4 * group + 1);
+			PlayerPrefs.SetInt("Mode", 0);
+			GUIItemsManager screen = Group(1, group);
+			Transform[] glow = Field<Transform[]>(screen, "_glowObject");
+			Assert.NotNull(glow[1].guiTexture.texture);
+			Assert.Null(glow[0].guiTexture.texture);
+			Assert.Equal(new[] { 4 * group, 4 * group + 2, 4 * group + 3 }, Opponents().OrderBy(t => t));
+			Assert.Equal(group == 0, ExternalInterfaceHandler.Instance.ExternalBackGroundAds == eEXTERNAL_BackGround_FullAds.Activate);
 
-		Tap("Next");
-		Assert.Equal(1, PlayerPrefs.GetInt("Mode"));
-		Assert.NotNull(GameObject.Find("LoadingScreen1"));
+			Tap("Next");
+			Assert.Equal(1, PlayerPrefs.GetInt("Mode"));
+			Assert.NotNull(GameObject.Find("LoadingScreen1"));
+		}
 	}
 
 	[Fact]
@@ -59,7 +81,7 @@ public class GroupScreenTests : EngineTest
 				{
 					PlayerPrefs.SetInt("SelectedCountry", player);
 					GameObject obj = new GameObject("Group");
-					Fill((GUIItemsManager)obj.GetType().GetMethod("AddComponent", Type.EmptyTypes).MakeGenericMethod(Groups[group]).Invoke(obj, null));
+					AddGroup(obj, group);
 					Host.RunFrames(1);
 					UnityEngine.Object.Destroy(obj);
 					int[] expected = Enumerable.Range(4 * group, 4).Where(t => t != player).ToArray();
@@ -71,59 +93,71 @@ public class GroupScreenTests : EngineTest
 	public void SceneThreeShowsTheGroupsTable()
 	{
 		PlayerPrefs.SetInt("_playerMatchCount", 2);
-		GroupBEvent screen = Group(3, tc =>
+		for(int group = 0; group < 8; group++)
 		{
-			for(int team = 4; team < 8; team++)
+			GUIItemsManager screen = Group(3, group, tc =>
 			{
-				CountryStatus status = tc._currentCountry[team];
-				status._winCount = team; status._loseCount = team + 10; status._goalDiff = -team; status._ptsPoint = team * 3;
-			}
-		});
-		Assert.Equal("2", screen.C4MpPoints.text);
-		Assert.Equal("4", screen.C1WpPoints.text);
-		Assert.Equal("15", screen.C2LpPoints.text);
-		Assert.Equal("-6", screen.C3GDPoints.text);
-		Assert.Equal("21", screen.C4PtsPoints.text);
+				for(int team = 4 * group; team < 4 * group + 4; team++)
+				{
+					CountryStatus status = tc._currentCountry[team];
+					status._winCount = team; status._loseCount = team + 100; status._goalDiff = -team; status._ptsPoint = team * 3;
+				}
+			});
+			Assert.Equal("2", Field<GUIText>(screen, "C4MpPoints").text);
+			Assert.Equal((4 * group).ToString(), Field<GUIText>(screen, "C1WpPoints").text);
+			Assert.Equal((4 * group + 101).ToString(), Field<GUIText>(screen, "C2LpPoints").text);
+			Assert.Equal((-4 * group - 2).ToString(), Field<GUIText>(screen, "C3GDPoints").text);
+			Assert.Equal((12 * group + 9).ToString(), Field<GUIText>(screen, "C4PtsPoints").text);
+		}
 	}
 
 	[Theory]
-	[InlineData(1, 5, 7, 6)]
-	[InlineData(2, 6, 5, 7)]
+	[InlineData(1, 1, 3, 2)]
+	[InlineData(2, 2, 1, 3)]
 	public void SceneThreeNextMovesToTheNextOpponent(int played, int other1, int other2, int next)
 	{
-		PlayerPrefs.SetInt("_playerMatchCount", played);
-		PlayerPrefs.SetInt("OppCountry", 5);
-		PlayerPrefs.SetInt("OppCountry1", 6);
-		PlayerPrefs.SetInt("OppCountry2", 7);
-		Group(3);
-		PlayerPrefs.SetInt("OppCountry", played == 1 ? 5 : 6);
-		PlayerPrefs.SetInt("_playerMatchCount", 0);
-		Tap("Next");
-		Assert.Equal(other1, TournamentControll.instances.secondOtherTeam1);
-		Assert.Equal(other2, TournamentControll.instances.secondOtherTeam2);
-		Assert.Equal(next, PlayerPrefs.GetInt("OppCountry"));
-		Assert.Equal(played, PlayerPrefs.GetInt("_playerMatchCount"));
-		Assert.NotNull(GameObject.Find("MainMenuScreen1"));
+		for(int group = 0; group < 8; group++)
+		{
+			int first = 4 * group;
+			PlayerPrefs.SetInt("_playerMatchCount", played);
+			PlayerPrefs.SetInt("OppCountry", first + 1);
+			PlayerPrefs.SetInt("OppCountry1", first + 2);
+			PlayerPrefs.SetInt("OppCountry2", first + 3);
+			Group(3, group);
+			PlayerPrefs.SetInt("OppCountry", first + played);
+			PlayerPrefs.SetInt("_playerMatchCount", 0);
+			Tap("Next");
+			Assert.Equal(first + other1, TournamentControll.instances.secondOtherTeam1);
+			Assert.Equal(first + other2, TournamentControll.instances.secondOtherTeam2);
+			Assert.Equal(first + next, PlayerPrefs.GetInt("OppCountry"));
+			Assert.Equal(played, PlayerPrefs.GetInt("_playerMatchCount"));
+			Assert.NotNull(GameObject.Find("MainMenuScreen1"));
+		}
 	}
 
 	[Theory]
 	[InlineData(1, false)]
 	[InlineData(3, false)]
 	[InlineData(1, true)]
+	[InlineData(3, true)]
 	public void BackOrEscapeLeaves(int level, bool escape)
 	{
-		Group(level);
 		Host.AddScene(7, "MainMenu", () => { });
-		if(escape)
-			Host.ReleaseKey(KeyCode.Escape);
-		else
-			Tap("Back");
-		Settle();
-		Assert.Equal(2, PlayerPrefs.GetInt("GameOver"));
-		if(level == 1)
-			Assert.NotNull(GameObject.Find("NewMainMenuScreen11"));
-		else
-			Assert.Equal(7, Application.loadedLevel);
+		for(int group = 0; group < 8; group++)
+		{
+			PlayerPrefs.SetInt("GameOver", 0);
+			Group(level, group);
+			if(escape)
+				Host.ReleaseKey(KeyCode.Escape);
+			else
+				Tap("Back");
+			Settle();
+			Assert.Equal(2, PlayerPrefs.GetInt("GameOver"));
+			if(level == 1)
+				Assert.NotNull(GameObject.Find("NewMainMenuScreen11"));
+			else
+				Assert.Equal(7, Application.loadedLevel);
+		}
 	}
 }
 
