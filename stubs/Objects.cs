@@ -53,8 +53,6 @@ namespace UnityEngine
 		public GUITexture guiTexture { get { return mGameObject.GetComponent<GUITexture>(); } }
 		public override string name { get { return mGameObject.name; } set { mGameObject.name = value; } }
 
-		public T GetComponent<T>() where T : class { return mGameObject.GetComponent<T>(); }
-
 		// Active objects only, this one included, as the engine's default.
 		public T[] GetComponentsInChildren<T>() where T : class
 		{
