@@ -364,7 +364,7 @@ namespace UnityEngine
 		{
 			for(Type t = from.GetType(); t != typeof(Object); t = t.BaseType)
 				foreach(FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if((f.Attributes & FieldAttributes.NotSerialized) == 0 && !typeof(Delegate).IsAssignableFrom(f.FieldType))
+					if(!f.IsDefined(typeof(NonSerializedAttribute), false) && !typeof(Delegate).IsAssignableFrom(f.FieldType))
 						f.SetValue(to, Remap(f.GetValue(from), map));
 		}
 
