@@ -26,16 +26,17 @@ namespace UnityEngine
 		static readonly Dictionary<string, Object> sResources = new Dictionary<string, Object>();
 		static readonly Dictionary<string, MethodInfo> sMethods = new Dictionary<string, MethodInfo>();
 		internal static readonly HashSet<KeyCode> sKeysUp = new HashSet<KeyCode>();
-		static readonly List<KeyValuePair<GameObject, string[]>> sMouse = new List<KeyValuePair<GameObject, string[]>>();
+		static GameObject sMouseTarget;
+		static string[] sMouseMessages;
 		static int sDefer, sFrame, sPendingLevel = -1;
 
 		// Destroys every object and forgets scenes, resources, saved prefs, requests and time.
 		public static void Reset()
 		{
-			foreach(GameObject g in sObjects.ToArray())
-				DestroyNow(g);
+			DestroyAll();
 			sObjects.Clear(); sPendingAwake.Clear(); sTimed.Clear(); sDestroy.Clear(); sScenes.Clear();
-			sResources.Clear(); sKeysUp.Clear(); sMouse.Clear(); Log.Clear();
+			sResources.Clear(); sKeysUp.Clear(); Log.Clear();
+			sMouseTarget = null;
 			PlayerPrefs.sValues.Clear();
 			sFrame = 0; sPendingLevel = -1;
 			Time.time = 0; Time.deltaTime = 0;
@@ -92,35 +93,36 @@ namespace UnityEngine
 		// A press and release on the object, as on a GUI element under the pointer.
 		public static void Tap(GameObject target)
 		{
-			sMouse.Add(new KeyValuePair<GameObject, string[]>(target, new[] { "OnMouseDown", "OnMouseUp", "OnMouseUpAsButton" }));
-			Frame();
+			MouseFrame(target, Input.mousePosition.x, "OnMouseDown", "OnMouseUp", "OnMouseUpAsButton");
 		}
 
 		// Press at fromX, move to toX over the given frames, release (pixels, Screen.width wide).
 		public static void Drag(GameObject target, float fromX, float toX, int frames)
 		{
-			Input.mousePosition = new Vector3(fromX, Screen.height / 2, 0);
-			sMouse.Add(new KeyValuePair<GameObject, string[]>(target, new[] { "OnMouseDown" }));
-			Frame();
+			MouseFrame(target, fromX, "OnMouseDown");
 			for(int i = 1; i <= frames; i++)
-			{
-				Input.mousePosition = new Vector3(fromX + (toX - fromX) * i / frames, Screen.height / 2, 0);
-				sMouse.Add(new KeyValuePair<GameObject, string[]>(target, new[] { "OnMouseDrag" }));
-				Frame();
-			}
-			sMouse.Add(new KeyValuePair<GameObject, string[]>(target, new[] { "OnMouseUp" }));
+				MouseFrame(target, fromX + (toX - fromX) * i / frames, "OnMouseDrag");
+			MouseFrame(target, toX, "OnMouseUp");
+		}
+
+		// A frame whose input sends the messages to the target, with the pointer at x.
+		static void MouseFrame(GameObject target, float x, params string[] messages)
+		{
+			Input.mousePosition = new Vector3(x, Screen.height / 2, 0);
+			sMouseTarget = target;
+			sMouseMessages = messages;
 			Frame();
 		}
 
 		static void Frame()
 		{
 			Time.deltaTime = FrameTime;
-			foreach(KeyValuePair<GameObject, string[]> mouse in sMouse.ToArray())
-				foreach(string message in mouse.Value)
-					foreach(Component c in mouse.Key.mComponents.ToArray())
+			if(sMouseTarget != null)
+				foreach(string message in sMouseMessages)
+					foreach(Component c in sMouseTarget.mComponents.ToArray())
 						if(c is MonoBehaviour && Live((MonoBehaviour)c))
 							Send((MonoBehaviour)c, message);
-			sMouse.Clear();
+			sMouseTarget = null;
 			List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 			foreach(GameObject g in sObjects.ToArray())
 				foreach(Component c in g.mComponents)
@@ -157,8 +159,7 @@ namespace UnityEngine
 			{
 				int level = sPendingLevel;
 				sPendingLevel = -1;
-				foreach(GameObject g in sObjects.ToArray())
-					DestroyNow(g);
+				DestroyAll();
 				Application.loadedLevel = level;
 				sDefer++;
 				try { sScenes.Find(s => s.index == level).build(); } finally { sDefer--; }
@@ -292,6 +293,12 @@ namespace UnityEngine
 		internal static void QueueDestroy(Object obj)
 		{
 			sDestroy.Add(obj);
+		}
+
+		static void DestroyAll()
+		{
+			foreach(GameObject g in sObjects.ToArray())
+				DestroyNow(g);
 		}
 
 		static void DestroyNow(Object obj)
