@@ -4,7 +4,8 @@ using System.Collections;
 /// <summary>
 /// Base of every screen. Init plays the MenuItemEntryAnim of its items and settles the screen once
 /// all have ended; the ScreenManager's Exit plays the MenuItemExitAnim ones. Both end in a later
-/// frame than the one that started them. No Awake, Start or Update here: the screens declare their
+/// frame than the one that started them. An item hidden meanwhile holds up neither; a second Exit
+/// while one plays is ignored. No Awake, Start or Update here: the screens declare their
 /// own.
 /// </summary>
 public class GUIItemsManager : MonoBehaviour
@@ -18,7 +19,6 @@ public class GUIItemsManager : MonoBehaviour
 	[HideInInspector]
 	public ScreenManager _screenManager;
 	
-	private int mPlayingAnims;
 	private GameObject mDestroyAfterExit;
 	
 	public void Init()
@@ -32,6 +32,8 @@ public class GUIItemsManager : MonoBehaviour
 	/// </summary>
 	public void Exit(GameObject pDestroyAfter)
 	{
+		if(meState == eGUI_ITEMS_MANAGER_STATE.Exit)
+			return;
 		meState = eGUI_ITEMS_MANAGER_STATE.Exit;
 		mDestroyAfterExit = pDestroyAfter;
 		StartCoroutine("PlayItemAnims");
@@ -42,16 +44,13 @@ public class GUIItemsManager : MonoBehaviour
 		bool entry = meState == eGUI_ITEMS_MANAGER_STATE.Entry;
 		MenuItemAnim[] anims = entry ? (MenuItemAnim[])GetComponentsInChildren<MenuItemEntryAnim>() : GetComponentsInChildren<MenuItemExitAnim>();
 		foreach(MenuItemAnim anim in anims)
-		{
-			mPlayingAnims++;
 			anim.Play(this);
-		}
 		
 		do
 		{
 			yield return null;
 		}
-		while(mPlayingAnims > 0);
+		while(System.Array.Exists(anims, anim => anim.IsPlaying()));
 		
 		if(entry)
 		{
@@ -63,11 +62,6 @@ public class GUIItemsManager : MonoBehaviour
 			OnExitAnimationCompleted();
 			Destroy(mDestroyAfterExit);
 		}
-	}
-	
-	public void OnItemAnimEnded()
-	{
-		mPlayingAnims--;
 	}
 	
 	public virtual void OnSelectedEvent(GUIItem item)

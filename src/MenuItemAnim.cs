@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Scales its item from _StartScale to _EndScale over a short fixed time when its screen plays it,
-/// then tells the screen.
+/// which the screen polls.
 /// </summary>
 public class MenuItemAnim : MonoBehaviour
 {
@@ -20,6 +20,14 @@ public class MenuItemAnim : MonoBehaviour
 		transform.localScale = new Vector3(_StartScale.x, _StartScale.y, transform.localScale.z);
 	}
 	
+	/// <summary>
+	/// True while started and not ended, unless its item is hidden.
+	/// </summary>
+	public bool IsPlaying()
+	{
+		return mManager != null && gameObject.activeInHierarchy;
+	}
+	
 	void Update()
 	{
 		if(mManager == null)
@@ -30,10 +38,6 @@ public class MenuItemAnim : MonoBehaviour
 		transform.localScale = new Vector3(Mathf.Lerp(_StartScale.x, _EndScale.x, t), Mathf.Lerp(_StartScale.y, _EndScale.y, t), transform.localScale.z);
 		
 		if(mTime >= Duration)
-		{
-			GUIItemsManager manager = mManager;
 			mManager = null;
-			manager.OnItemAnimEnded();
-		}
 	}
 }

@@ -3,6 +3,29 @@ using Xunit;
 
 public class ScreenTests : EngineTest
 {
+	// Every button of the screen gets an entry and an exit animation, as a designer sets them up.
+	public static GameObject Animated(GameObject screen)
+	{
+		foreach(GUIItemButton button in screen.transform.GetComponentsInChildren<GUIItemButton>())
+		{
+			button.gameObject.AddComponent<MenuItemEntryAnim>();
+			button.gameObject.AddComponent<MenuItemExitAnim>();
+		}
+		return screen;
+	}
+
+	[Fact]
+	public void MenuWithAnimatedButtonsSettlesThoughStartHidesSettings()
+	{
+		Manager("ScreenManager", Host.Prefab(() => Animated(Scenes.MainMenuScreen())));
+		new GameObject("Main Camera").AddComponent<AudioSource>();
+		Settle();
+		MainMenuEvent menu = Shown<MainMenuEvent>("NewMainMenuScreen11");
+		Assert.Equal(eGUI_ITEMS_MANAGER_STATE.Settled, menu.meState);
+		Tap("RIGHTBUTTON1111111");
+		Assert.Equal(1, PlayerPrefs.GetInt("SelectedCountry"));
+	}
+
 	[Fact]
 	public void ScreenPlaysItsEntrySettlesAndExitsOnLoadScreen()
 	{
@@ -163,6 +186,16 @@ public class PopUpTests : EngineTest
 		Assert.True(popUp != null);
 		Tap("Back");
 		Host.RunFrames(3);
+		Assert.True(popUp == null);
+	}
+
+	[Fact]
+	public void SelectionPopUpBackJustBeforeItsOwnCloseEndsTheFirstExit()
+	{
+		ScreenManager popUp = Manager("PopUp", Screen<SelectionPopUp>("Selection", s => ScreenTests.Animated(s.gameObject), "Back"));
+		Host.RunSeconds(0.8f);
+		Tap("Back");
+		Host.RunSeconds(0.3f);
 		Assert.True(popUp == null);
 	}
 }
