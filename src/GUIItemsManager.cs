@@ -44,7 +44,7 @@ public class GUIItemsManager : MonoBehaviour
 		bool entry = meState == eGUI_ITEMS_MANAGER_STATE.Entry;
 		MenuItemAnim[] anims = entry ? (MenuItemAnim[])GetComponentsInChildren<MenuItemEntryAnim>() : GetComponentsInChildren<MenuItemExitAnim>();
 		foreach(MenuItemAnim anim in anims)
-			anim.Play(this);
+			anim.Play();
 		
 		do
 		{

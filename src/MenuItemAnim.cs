@@ -10,12 +10,12 @@ public class MenuItemAnim : MonoBehaviour
 	public Vector2 _EndScale = new Vector2(1, 1);
 	
 	private const float Duration = 0.25f;
-	private GUIItemsManager mManager;
+	private bool mPlaying;
 	private float mTime;
 	
-	public void Play(GUIItemsManager pManager)
+	public void Play()
 	{
-		mManager = pManager;
+		mPlaying = true;
 		mTime = 0;
 		transform.localScale = new Vector3(_StartScale.x, _StartScale.y, transform.localScale.z);
 	}
@@ -25,12 +25,12 @@ public class MenuItemAnim : MonoBehaviour
 	/// </summary>
 	public bool IsPlaying()
 	{
-		return mManager != null && gameObject.activeInHierarchy;
+		return mPlaying && gameObject.activeInHierarchy;
 	}
 	
 	void Update()
 	{
-		if(mManager == null)
+		if(!mPlaying)
 			return;
 		
 		mTime += Time.deltaTime;
@@ -38,6 +38,6 @@ public class MenuItemAnim : MonoBehaviour
 		transform.localScale = new Vector3(Mathf.Lerp(_StartScale.x, _EndScale.x, t), Mathf.Lerp(_StartScale.y, _EndScale.y, t), transform.localScale.z);
 		
 		if(mTime >= Duration)
-			mManager = null;
+			mPlaying = false;
 	}
 }
