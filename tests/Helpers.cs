@@ -48,6 +48,17 @@ public abstract class EngineTest
 		return Screen<T>(name, null, buttons);
 	}
 
+	// Every button of the screen gets an entry and an exit animation, as a designer sets them up.
+	protected static GameObject Animated(GameObject screen)
+	{
+		foreach(GUIItemButton button in screen.transform.GetComponentsInChildren<GUIItemButton>())
+		{
+			button.gameObject.AddComponent<MenuItemEntryAnim>();
+			button.gameObject.AddComponent<MenuItemExitAnim>();
+		}
+		return screen;
+	}
+
 	protected static ScreenManager Manager(string name, params GameObject[] screens)
 	{
 		ScreenManager manager = Add<ScreenManager>(name);

@@ -3,17 +3,6 @@ using Xunit;
 
 public class ScreenTests : EngineTest
 {
-	// Every button of the screen gets an entry and an exit animation, as a designer sets them up.
-	public static GameObject Animated(GameObject screen)
-	{
-		foreach(GUIItemButton button in screen.transform.GetComponentsInChildren<GUIItemButton>())
-		{
-			button.gameObject.AddComponent<MenuItemEntryAnim>();
-			button.gameObject.AddComponent<MenuItemExitAnim>();
-		}
-		return screen;
-	}
-
 	[Fact]
 	public void MenuWithAnimatedButtonsSettlesThoughStartHidesSettings()
 	{
@@ -192,7 +181,7 @@ public class PopUpTests : EngineTest
 	[Fact]
 	public void SelectionPopUpBackJustBeforeItsOwnCloseEndsTheFirstExit()
 	{
-		ScreenManager popUp = Manager("PopUp", Screen<SelectionPopUp>("Selection", s => ScreenTests.Animated(s.gameObject), "Back"));
+		ScreenManager popUp = Manager("PopUp", Screen<SelectionPopUp>("Selection", s => Animated(s.gameObject), "Back"));
 		Host.RunSeconds(0.8f);
 		Tap("Back");
 		Host.RunSeconds(0.3f);
