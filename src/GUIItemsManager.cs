@@ -5,8 +5,8 @@ using System.Collections;
 /// Base of every screen. Init plays the MenuItemEntryAnim of its items and settles the screen once
 /// all have ended; the ScreenManager's Exit plays the MenuItemExitAnim ones. Both end in a later
 /// frame than the one that started them. An item hidden meanwhile holds up neither; a second Exit
-/// while one plays is ignored. No Awake, Start or Update here: the screens declare their
-/// own.
+/// while one plays is ignored, and an entry cut short by Exit does not settle the screen. No
+/// Awake, Start or Update here: the screens declare their own.
 /// </summary>
 public class GUIItemsManager : MonoBehaviour
 {
@@ -51,6 +51,9 @@ public class GUIItemsManager : MonoBehaviour
 			yield return null;
 		}
 		while(System.Array.Exists(anims, anim => anim.IsPlaying()));
+		
+		if(entry && meState != eGUI_ITEMS_MANAGER_STATE.Entry)
+			yield break;
 		
 		if(entry)
 		{

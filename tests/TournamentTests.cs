@@ -18,7 +18,7 @@ public class GroupScreenTests : EngineTest
 		return screen;
 	}
 
-	static GUIItemsManager Group(int level, int group, Action<TournamentControll> setup = null)
+	static GUIItemsManager Group(int level, int group, Action<TournamentControll> setup = null, float seconds = 0.5f)
 	{
 		GameObject prefab = Host.Prefab(() =>
 		{
@@ -26,7 +26,7 @@ public class GroupScreenTests : EngineTest
 			AddGroup(obj, group);
 			Scenes.Button("Back", obj.transform);
 			Scenes.Button("Next", obj.transform);
-			return obj;
+			return Animated(obj);
 		});
 		Load(level, () =>
 		{
@@ -36,7 +36,7 @@ public class GroupScreenTests : EngineTest
 		});
 		if(setup != null)
 			setup(TournamentControll.instances);
-		Settle();
+		Host.RunSeconds(seconds);
 		return Shown<GUIItemsManager>("Group");
 	}
 
@@ -158,6 +158,18 @@ public class GroupScreenTests : EngineTest
 			else
 				Assert.Equal(7, Application.loadedLevel);
 		}
+	}
+
+	[Fact]
+	public void ScreenLeftByEscapeDuringItsEntryTakesNoTap()
+	{
+		Group(1, 0, null, 0.1f);
+		Host.ReleaseKey(KeyCode.Escape);
+		Host.RunSeconds(0.2f);
+		Tap("Next");
+		Settle();
+		Assert.Null(GameObject.Find("LoadingScreen1"));
+		Assert.NotNull(GameObject.Find("NewMainMenuScreen11"));
 	}
 }
 
