@@ -311,9 +311,10 @@ public class MainMenuEvent : GUIItemsManager
 			
 			else if(item.name == "RIGHTBUTTON1111111")
 			{
-				// The new index is saved before _TotalCountry is read, so Counter must stay within
-				// that array.
-				Counter = Counter +1;
+				// The new index is saved before _TotalCountry is read, so Counter stops at the last
+				// team.
+				if(Counter < _TotalCountry.Length - 1)
+					Counter = Counter +1;
 				PlayerPrefs.SetInt("SelectedCountry",Counter);
 				_currentCountry.text = _TotalCountry[Counter];
 				
@@ -373,7 +374,8 @@ public class MainMenuEvent : GUIItemsManager
 			}
 			else if(item.name == "LEFTBUUTON22222222")
 			{
-				Counter = Counter -1;
+				if(Counter > 0)
+					Counter = Counter -1;
 
 				PlayerPrefs.SetInt("SelectedCountry",Counter);
 				_currentCountry.text = _TotalCountry[Counter];

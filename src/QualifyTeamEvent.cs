@@ -80,7 +80,7 @@ public class QualifyTeamEvent : GUIItemsManager {
 		if(_quat && Time.time -mtime >  _delay)
 		{
 			_quat = false;
-			if(Application.loadedLevel == 3 && _quat)
+			if(Application.loadedLevel == 3)
 			{
 				if(TournamentControll.instances._myTeamqualify)
 				{

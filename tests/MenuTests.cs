@@ -102,6 +102,9 @@ public class MainMenuTests : EngineTest
 		Tap("LEFTBUUTON22222222");
 		Assert.Equal(0, PlayerPrefs.GetInt("SelectedCountry"));
 		Assert.Equal("Team 1", Text(menu._currentCountry));
+		Tap("LEFTBUUTON22222222");
+		Assert.Equal(0, PlayerPrefs.GetInt("SelectedCountry"));
+		Assert.Equal("Team 1", Text(menu._currentCountry));
 	}
 
 	[Fact]
@@ -124,6 +127,9 @@ public class MainMenuTests : EngineTest
 			Tap("RIGHTBUTTON1111111");
 		Assert.Equal("Team 32", Text(menu._currentCountry));
 		Assert.Equal("Group H", Text(menu._group));
+		Tap("RIGHTBUTTON1111111");
+		Assert.Equal(31, PlayerPrefs.GetInt("SelectedCountry"));
+		Assert.Equal("Team 32", Text(menu._currentCountry));
 	}
 
 	[Fact]
