@@ -23,7 +23,7 @@ public class MainMenuEvent : GUIItemsManager
 	public int _groupSelection;
 	public string[] _loadScreen;
 	public AudioSource _clip;
-	private GameObject o1;
+	private GameObject mMainCamera;
 	
 	public Texture2D[] _audioImage;
 	public GUIItemButton _audioButton;
@@ -132,7 +132,7 @@ public class MainMenuEvent : GUIItemsManager
 		{
 			_groupSelection = 8;
 		}		
-		o1 = GameObject.Find("Main Camera");
+		mMainCamera = GameObject.Find("Main Camera");
  		
 		// Audio 0 means sound on and 1 means muted; any other value leaves the textures as the
 		// scene set them. _audioImage needs four entries: 0/1 are the on-state normal/selected and
@@ -143,7 +143,7 @@ public class MainMenuEvent : GUIItemsManager
 			_audioButton.guiTexture.texture = _audioImage[0];
 			_audioButton._texNormalState = _audioImage[0];
 			_audioButton._texSelectedState = _audioImage[1];
-			o1.audio.volume = 1.0f;
+			mMainCamera.audio.volume = 1.0f;
 		}
 		if(PlayerPrefs.GetInt("Audio") == 1)
 		{
@@ -151,7 +151,7 @@ public class MainMenuEvent : GUIItemsManager
 			_audioButton.guiTexture.texture = _audioImage[2];
 			_audioButton._texNormalState = _audioImage[2];
 			_audioButton._texSelectedState = _audioImage[3];
-			o1.audio.volume = 0.0f;
+			mMainCamera.audio.volume = 0.0f;
 		}
 
 		if(PlayerPrefs.GetInt("CashPlayStart")==1)
@@ -257,7 +257,7 @@ public class MainMenuEvent : GUIItemsManager
 				{
 					PlayerPrefs.SetInt("Audio",1);
 					AudioListener.volume = 0f;
-					o1.audio.volume = 0.0f;
+					mMainCamera.audio.volume = 0.0f;
 					_audioButton.guiTexture.texture = _audioImage[2];
 					_audioButton._texNormalState = _audioImage[2];
 					_audioButton._texSelectedState = _audioImage[3];
@@ -267,7 +267,7 @@ public class MainMenuEvent : GUIItemsManager
 				{
 					PlayerPrefs.SetInt("Audio",0);
 					AudioListener.volume = 1.0f;
-					o1.audio.volume = 1.0f;
+					mMainCamera.audio.volume = 1.0f;
 					_audioButton.guiTexture.texture = _audioImage[0];
 					_audioButton._texNormalState = _audioImage[0];
 					_audioButton._texSelectedState = _audioImage[1];
