@@ -8,7 +8,7 @@ public class CountrySelection : GUIItemsManager {
 	
 	int currentCo = 0;
 	public GameObject _scroll;
-	ScreenManager _screenManager1;
+	ScreenManager _scrollScreenManager;
 	
 	public GUITexture _countryname;
 	public Texture2D[] _CountryImage;	
@@ -20,9 +20,9 @@ public class CountrySelection : GUIItemsManager {
 		
 		Init();
 		
-		GameObject _playerobj = Instantiate(_scroll) as GameObject;
+		GameObject scrollObj = Instantiate(_scroll) as GameObject;
 		
-		_screenManager1 = _playerobj.GetComponent<ScreenManager>();
+		_scrollScreenManager = scrollObj.GetComponent<ScreenManager>();
 		
 		// The stored country is shown only after FirstTimeCall is nonzero; its index must be
 		// within _CountryImage.
@@ -45,7 +45,7 @@ public class CountrySelection : GUIItemsManager {
 			if((_screenManager != null) && (meState == eGUI_ITEMS_MANAGER_STATE.Settled))
 			{
 				_screenManager.LoadScreen("NewMainMenuScreen11");
-				_screenManager1.closeScreenManager();
+				_scrollScreenManager.closeScreenManager();
 			}
 		}
 	}
@@ -58,7 +58,7 @@ public class CountrySelection : GUIItemsManager {
 			{	
 				_screenManager.LoadScreen("NewMainMenuScreen11");
 				
-				_screenManager1.closeScreenManager();
+				_scrollScreenManager.closeScreenManager();
 			}
 		}
 	}
