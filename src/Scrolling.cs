@@ -14,7 +14,7 @@ public class Scrolling : ScrollAndPaging {
 	/// <summary>
 	/// True once Changefil(1) has been sent, until the menu scrolls back.
 	/// </summary>
-	bool check;
+	bool pastFirstPage;
 	
 	void Awake(){
 	}
@@ -48,15 +48,15 @@ public class Scrolling : ScrollAndPaging {
 		// The two thresholds are far apart, so each Changefil call fires once per crossing instead
 		// of every frame. Needs a countrySelection object in the scene, since mcountry is used
 		// without a null check.
-		if(!check){
+		if(!pastFirstPage){
 			if(transform.position.x < -0.9769531f){
 				mcountry.Changefil(1);
-				check = true;
+				pastFirstPage = true;
 				}
 			}
-		if(check){
+		if(pastFirstPage){
 			if(transform.position.x > -0.1f){
-				check = false;
+				pastFirstPage = false;
 				mcountry.Changefil(0);
 				}
 			}
