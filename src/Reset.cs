@@ -4,11 +4,11 @@ public class Reset : MonoBehaviour
 {
 
 	public AudioSource _audio;
-	public static Reset instnaces ; 
+	public static Reset instances ; 
 	public ScreenManager _screenManager;
 	void Awake ()
 	{
-		instnaces = this;	
+		instances = this;	
 	}
 	// Use this for initialization
 	void Start () 
